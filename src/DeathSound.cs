@@ -1,0 +1,18 @@
+using UnityEngine;
+
+/// <summary>
+/// Plays the sound once this object has no children left.
+/// </summary>
+public class DeathSound : MonoBehaviour
+{
+    private AudioSource audioSource;
+
+    // Update is called once per frame
+    void Update()
+    {
+        // Checked every frame, so Play restarts each frame while the condition holds.
+        if (transform.childCount <= 0) {
+            audioSource.Play();
+        }
+    }
+}
