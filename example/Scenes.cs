@@ -17,6 +17,8 @@ public static class Scenes
         Engine.scenes["Menu"] = Menu;
         Engine.scenes["Game"] = () => Game(normal: true, spawners: 4);
         Engine.scenes["Game 1"] = () => Game(normal: false, spawners: 2);
+        Engine.scenes["Death"] = () => Death(normal: true);
+        Engine.scenes["Death 1"] = () => Death(normal: false);
     }
 
     static GameObject Make(string name, float x = 0, float y = 0, string tag = "Untagged", Transform parent = null)
@@ -134,8 +136,11 @@ public static class Scenes
         float[,] corners = { { -11, 6 }, { 11, -6 }, { 11, 6 }, { -11, -6 } };
         for (int i = 0; i < spawners; i++)
             Make("Enemy Spawner", corners[i, 0], corners[i, 1]).AddComponent<Spawner>().target = enemy;
-        Object.Instantiate(enemy, new Vector3(-10, 5), Quaternion.identity);
-        Object.Instantiate(enemy, new Vector3(10, -5), Quaternion.identity);
+        GameObject enemies = Make("Enemies");
+        enemies.AddComponent<DeathSound>();
+        enemies.AddComponent<AudioSource>().clip = new AudioClip { name = "all enemies dead" };
+        Object.Instantiate(enemy, new Vector3(-10, 5), Quaternion.identity).transform.SetParent(enemies.transform);
+        Object.Instantiate(enemy, new Vector3(10, -5), Quaternion.identity).transform.SetParent(enemies.transform);
 
         Box(Make("Wall", 0, 5.5f, "Border"), 4, 0.5f);
         Box(Make("Wall", 0, -5.5f, "Border"), 4, 0.5f);
@@ -143,5 +148,17 @@ public static class Scenes
         Box(Make("Map Edge", 0, -8, "MapBorder"), 30, 2);
         Box(Make("Map Edge", -13.5f, 0, "MapBorder"), 2, 18);
         Box(Make("Map Edge", 13.5f, 0, "MapBorder"), 2, 18);
+    }
+
+    static void Death(bool normal)
+    {
+        MainCamera();
+        GameObject screen = Make("Death Screen");
+        DeathScore score = screen.AddComponent<DeathScore>();
+        score.scoreText = Make("Score").AddComponent<Text>();
+        score.highestScoreText = Make("Highest Score").AddComponent<Text>();
+        (score.normalMode, score.easyMode) = (normal, !normal);
+        screen.AddComponent<GoToMenu>();
+        screen.AddComponent<GoToMenu1>();
     }
 }

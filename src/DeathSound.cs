@@ -7,6 +7,12 @@ public class DeathSound : MonoBehaviour
 {
     private AudioSource audioSource;
 
+    // Start is called before the first frame update
+    void Start()
+    {
+        audioSource = GetComponent<AudioSource>();
+    }
+
     // Update is called once per frame
     void Update()
     {

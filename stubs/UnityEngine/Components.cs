@@ -72,6 +72,7 @@ namespace UnityEngine
     public class AudioClip : Object
     {
         public string name;
+        public override string ToString() => name;
     }
 
     public class AudioSource : Component
