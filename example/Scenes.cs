@@ -37,6 +37,22 @@ public static class Scenes
         return prefab;
     }
 
+    static GameObject Prefab<T>(string name) where T : Component, new()
+    {
+        GameObject prefab = Prefab(name);
+        prefab.AddComponent<T>();
+        return prefab;
+    }
+
+    /// <summary>A pickup's prefab, named and tagged after its script.</summary>
+    static T Pickup<T>() where T : MonoBehaviour, new()
+    {
+        string kind = typeof(T).Name;
+        GameObject prefab = Prefab(kind, kind);
+        Box(prefab, 1, 1);
+        return prefab.AddComponent<T>();
+    }
+
     /// <summary>A bullet's prefab: untagged, so that no pickup's tag is on it.</summary>
     static T Projectile<T>(string name) where T : MonoBehaviour, new()
     {
@@ -120,6 +136,10 @@ public static class Scenes
         gun.bullet = playerBullet.gameObject;
         gun.shootSound = new AudioClip { name = "shoot" };
         gun.audioSource = shootPoint.AddComponent<AudioSource>();
+        controller.speedParticle = Prefab<SpeedParticle>("SpeedParticle");
+        controller.fireParticle = Prefab<BulletParticle>("FireParticle");
+        controller.visionParticle = Prefab<VisionParticles>("VisionParticle");
+        controller.visionParticle1 = Prefab<VisionParticles>("VisionParticle1");
 
         Make("Cursor").AddComponent<PlayerCursor>();
 
@@ -148,6 +168,26 @@ public static class Scenes
         Box(Make("Map Edge", 0, -8, "MapBorder"), 30, 2);
         Box(Make("Map Edge", -13.5f, 0, "MapBorder"), 2, 18);
         Box(Make("Map Edge", 13.5f, 0, "MapBorder"), 2, 18);
+
+        GameObject sparkle = Prefab("Sparkle");
+        Heart heart = Pickup<Heart>();
+        heart.explosion = explosion;
+        Shoe shoe = Pickup<Shoe>();
+        shoe.explosion = explosion;
+        Bullet fireRate = Pickup<Bullet>();
+        fireRate.particle = sparkle;
+        Illuminati illuminati = Pickup<Illuminati>();
+        (illuminati.particle, illuminati.flash) = (sparkle, Prefab("Flash"));
+        Vision vision = Pickup<Vision>();
+        vision.particle = sparkle;
+        ItemSpawner items = Make("Item Spawner", 0, 3).AddComponent<ItemSpawner>();
+        (items.item1, items.item2, items.item3, items.item4, items.item5) =
+            (heart.gameObject, shoe.gameObject, fireRate.gameObject, illuminati.gameObject, vision.gameObject);
+        (items.item6, items.item7, items.item8, items.item9) = (heart.gameObject, shoe.gameObject, fireRate.gameObject, vision.gameObject);
+        var lying = new (Component pickup, float x, float y)[] { (heart, -4, 2), (shoe, 4, 2), (fireRate, -4, -2), (illuminati, 4, -2), (vision, 0, -4) };
+        foreach (var (pickup, x, y) in lying)
+            Object.Instantiate(pickup.gameObject, new Vector3(x, y), Quaternion.identity);
+        Box(Make("Portal", 11, 0), 1, 2);
     }
 
     static void Death(bool normal)
