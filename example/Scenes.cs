@@ -56,8 +56,7 @@ public static class Scenes
     /// <summary>A bullet's prefab: untagged, so that no pickup's tag is on it.</summary>
     static T Projectile<T>(string name) where T : MonoBehaviour, new()
     {
-        GameObject prefab = Prefab(name);
-        prefab.AddComponent<Rigidbody2D>();
+        GameObject prefab = Prefab<Rigidbody2D>(name);
         Box(prefab, 0.3f, 0.3f);
         return prefab.AddComponent<T>();
     }
