@@ -38,7 +38,7 @@ public class PlayerHealth : MonoBehaviour
                 // otherwise it is written back unchanged.
                 if (currentHighestScore > highestScore)
                 {
-                    PlayerPrefs.SetInt("HighestScore", playerScore);
+                    PlayerPrefs.SetInt("HighestScore", currentHighestScore);
                 }
                 else
                 {
@@ -58,7 +58,7 @@ public class PlayerHealth : MonoBehaviour
                 PlayerPrefs.SetInt("Score1", playerScore);
                 if (currentHighestScore > highestScore)
                 {
-                    PlayerPrefs.SetInt("HighestScore1", playerScore);
+                    PlayerPrefs.SetInt("HighestScore1", currentHighestScore);
                 }
                 else
                 {
