@@ -25,7 +25,7 @@ public class EnemyBullet : MonoBehaviour
         target = GameObject.FindWithTag("Player").transform;
 
         // The direction is fixed at spawn, so a player who moves after the shot can dodge it.
-        direction = (Vector2)(target.transform.position - transform.position).normalized * speed;
+        direction = (target.transform.position - transform.position).normalized * speed;
         rb.velocity = new Vector2(direction.x, direction.y);
 
         // Lifetime cap of 20 seconds in case it never hits anything.

@@ -32,7 +32,7 @@ public class PlayerBullet : MonoBehaviour
         mousePos = cam.ScreenToWorldPoint(new Vector3 (Input.mousePosition.x, Input.mousePosition.y, 10f));
 
         // Only x and y are kept from the direction. Its length is speed.
-        direction = (Vector2)(mousePos - transform.position).normalized * speed;
+        direction = (mousePos - transform.position).normalized * speed;
         rb.velocity = new Vector2(direction.x, direction.y);
 
         // Removed after 20 s if it hits nothing.
